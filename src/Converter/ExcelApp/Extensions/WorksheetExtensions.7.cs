@@ -1,0 +1,17 @@
+using Microsoft.Office.Interop.Excel;
+using System;
+using System.Collections.Concurrent;
+
+using WindowsApplication = Microsoft.Office.Interop.Excel.Application;
+
+namespace Converter.ExcelApp.Extensions
+{
+    public static partial class WorksheetExtensions
+    {
+        /// <summary>
+        /// Shared by every partial of this class; starts at 1 like Excel's row numbers.
+        /// </summary>
+        internal static long line = 1;
+
+    }
+}
