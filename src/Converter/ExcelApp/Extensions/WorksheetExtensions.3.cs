@@ -13,8 +13,8 @@ namespace Converter.ExcelApp.Extensions
             if (sourceWorksheet == null) throw new ArgumentNullException(nameof(sourceWorksheet));
             if (targetWorksheet == null) throw new ArgumentNullException(nameof(targetWorksheet));
 
-            var sourceLanguageRange = sourceWorksheet["PP_Language"];
-            var targetLanguageRange = targetWorksheet["PP_Language"];
+            var sourceLanguageRange = sourceWorksheet.Range["PP_Language"];
+            var targetLanguageRange = targetWorksheet.Range["PP_Language"];
 
             if (sourceLanguageRange == null || targetLanguageRange == null)
                 throw new NullReferenceException(nameof(sourceLanguageRange));

@@ -57,7 +57,7 @@ namespace Converter.ExcelApp.Forms
             if (response == null) return;
 
             var submission = new Models.Submission {
-                Kenmerk = response.kenmerk,
+                Kenmerk = response.aanleverResponse.kenmerk,
                 AanleverKenmerk = response.aanleverResponse.aanleverkenmerk,
                 FileName = XBRLFileName.Text,
                 SubmissionTime = response.aanleverResponse.tijdstempelAangeleverd,

@@ -3,9 +3,7 @@ namespace Microsoft.Office.Interop.Excel {
     
     
     /// <summary>
-    /// Identifier must match the Excel type library for this embedded delegate to bind to the
-    /// event.
+    /// Handler of Application.WorkbookActivate; Wb is the workbook Excel activated.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.AppEvents_WorkbookActivateEventHandler")]
     public delegate void AppEvents_WorkbookActivateEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] Workbook Wb);
 }

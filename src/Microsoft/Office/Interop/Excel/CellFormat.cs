@@ -1,12 +1,11 @@
 namespace Microsoft.Office.Interop.Excel {
     /// <summary>
-    /// Embedded COM interface with only the members used here; it is dispatched through IDispatch,
+    /// COM interface with only the members used here; it is dispatched through IDispatch,
     /// so calls resolve by DispId, not vtable order.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("00024450-0000-0000-C000-000000000046")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface CellFormat {
         
         /// <summary>

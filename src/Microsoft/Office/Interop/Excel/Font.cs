@@ -1,20 +1,19 @@
 namespace Microsoft.Office.Interop.Excel {
     /// <summary>
-    /// Dispatch-only embedded interface, so members bind by DispId and may be declared in any order
+    /// Dispatch-only interface, so members bind by DispId and may be declared in any order
     /// or omitted.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.GuidAttribute("0002084D-0000-0000-C000-000000000046")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Font {
         
         /// <summary>
-        /// Typed as object because Excel returns a VARIANT; a mixed range can yield a non-boolean
+        /// Typed as dynamic because Excel returns a VARIANT; a mixed range can yield a non-boolean
         /// value instead of true or false.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(96)]
-        object Bold {
+        dynamic Bold {
             // Struct marshals as VARIANT; changing the type to bool would fail on mixed values.
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
             get;
@@ -24,11 +23,11 @@ namespace Microsoft.Office.Interop.Excel {
         }
         
         /// <summary>
-        /// Color is a VARIANT numeric value; keep object so Excel can convert the value it
+        /// Color is a VARIANT numeric value; keep dynamic so Excel can convert the value it
         /// receives.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(99)]
-        object Color {
+        dynamic Color {
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
             get;
             [param: System.Runtime.InteropServices.InAttribute()]
@@ -40,7 +39,7 @@ namespace Microsoft.Office.Interop.Excel {
         /// Same VARIANT rule as Bold: mixed selections need not give a boolean.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(101)]
-        object Italic {
+        dynamic Italic {
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
             get;
             [param: System.Runtime.InteropServices.InAttribute()]
@@ -49,10 +48,10 @@ namespace Microsoft.Office.Interop.Excel {
         }
         
         /// <summary>
-        /// Underline takes a style value, not a flag, so it stays object rather than bool.
+        /// Underline takes a style value, not a flag, so it stays dynamic rather than bool.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(106)]
-        object Underline {
+        dynamic Underline {
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
             get;
             [param: System.Runtime.InteropServices.InAttribute()]

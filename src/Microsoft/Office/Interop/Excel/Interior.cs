@@ -8,14 +8,13 @@ namespace Microsoft.Office.Interop.Excel {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.GuidAttribute("00020870-0000-0000-C000-000000000046")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Interior {
         
         /// <summary>
         /// Shares DispId 99 with Font.Color; ids are per interface, so this is no clash.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(99)]
-        object Color {
+        dynamic Color {
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
             get;
             [param: System.Runtime.InteropServices.InAttribute()]
@@ -28,7 +27,7 @@ namespace Microsoft.Office.Interop.Excel {
         /// back.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(97)]
-        object ColorIndex {
+        dynamic ColorIndex {
             // VARIANT return, as for Color, so a mixed range can return a non-numeric value.
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
             get;

@@ -10,7 +10,6 @@ namespace Microsoft.Office.Interop.Excel {
     [System.Runtime.InteropServices.GuidAttribute("000208B9-0000-0000-C000-000000000046")]
     [System.Reflection.DefaultMemberAttribute("_Default")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Name {
         
         /// <summary>

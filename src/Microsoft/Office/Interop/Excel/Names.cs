@@ -11,7 +11,6 @@ namespace Microsoft.Office.Interop.Excel {
     [System.Reflection.DefaultMemberAttribute("_Default")]
     [System.Runtime.InteropServices.GuidAttribute("000208B8-0000-0000-C000-000000000046")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface Names : System.Collections.IEnumerable {
         
         /// <summary>

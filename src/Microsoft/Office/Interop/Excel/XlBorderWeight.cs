@@ -1,0 +1,8 @@
+namespace Microsoft.Office.Interop.Excel {
+    /// <summary>
+    /// Excel's values; they are passed to COM as they are.
+    /// </summary>
+    public enum XlBorderWeight {
+        xlThin = 2,
+    }
+}

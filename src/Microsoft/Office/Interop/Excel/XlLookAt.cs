@@ -1,0 +1,10 @@
+namespace Microsoft.Office.Interop.Excel {
+    /// <summary>
+    /// Excel's values; they are passed to COM as they are.
+    /// </summary>
+    public enum XlLookAt {
+        xlWhole = 1,
+
+        xlPart = 2,
+    }
+}
