@@ -1,0 +1,154 @@
+using System.IO;
+using System.Linq;
+using ClosedXML.Excel;
+using Converter.ExcelApp.Extensions;
+using Converter.ExcelApp.Models.Enums;
+using ExcelHost;
+using Xunit;
+
+namespace ExcelApp.Tests
+{
+    /// <summary>
+    /// The worksheet jobs, run as the start program runs them on a workbook, read back from the saved file.
+    /// </summary>
+    public class WorksheetJobTests
+    {
+        private static XLWorkbook RunJob(string path, string job, params string[] args)
+        {
+            var workbook = Program.Start(path);
+            Program.Run(workbook, job, args);
+            workbook.Save();
+            return new XLWorkbook(path);
+        }
+
+        private static void Change(string path, System.Action<XLWorkbook> change)
+        {
+            using (var workbook = new XLWorkbook(path))
+            {
+                change(workbook);
+                workbook.Save();
+            }
+        }
+
+        [Fact]
+        public void CopyPutsEveryValueIntoTheSameCellsOfTheEmptyCopy()
+        {
+            using (var result = RunJob(Workbooks.Build(), "copy", "Balans", "Kopie"))
+            {
+                var source = result.Worksheet("Balans");
+                var target = result.Worksheet("Kopie");
+                foreach (var address in new[] { "C4", "D4", "C5", "D5", "C6", "D6", "C10", "C12" })
+                    Assert.Equal(source.Cell(address).Value, target.Cell(address).Value);
+                Assert.Equal(1000.0, target.Cell("C4").Value);
+                Assert.Equal("Geen", target.Cell("C12").Value);
+            }
+        }
+
+        [Fact]
+        public void CopyWritesALineForEachFactItCannotPlaceNewestUnderTheHeader()
+        {
+            var path = Workbooks.Build();
+            Change(path, x => x.Worksheet("Balans").Cell("B5").Value = "Andere activa");
+            RunJob(path, "copy", "Balans", "Kopie").Dispose();
+            Change(path, x => x.Worksheet("Balans").Cell("B5").Value = "Overige activa");
+
+            using (var result = RunJob(path, "copy", "Balans", "Kopie"))
+            {
+                var errors = result.Worksheets.Where(x => x.Name == "XBRL Errors").ToList();
+                Assert.Single(errors);
+                var messages = errors[0].Column(2).CellsUsed().Select(x => x.GetString()).ToList();
+                Assert.Equal(new[]
+                {
+                    "Validation message",
+                    "Element Overige activa not found between tags /Balance Huidig",
+                    "Element Andere activa not found between tags /Balance Huidig",
+                }, messages);
+            }
+        }
+
+        [Fact]
+        public void ClearEmptiesTheWhiteCellsAndKeepsTheOthers()
+        {
+            using (var result = RunJob(Workbooks.Build(), "clear", "Balans"))
+            {
+                var sheet = result.Worksheet("Balans");
+                Assert.All(new[] { "C4", "D4", "C5", "C6", "D6", "C10", "C12" }, x => Assert.True(sheet.Cell(x).IsEmpty()));
+                Assert.Equal("nl", sheet.Cell("B1").GetString());
+                Assert.Equal("Vaste activa", sheet.Cell("B4").GetString());
+                Assert.Equal("/Balance Huidig{3}", sheet.Cell("C3").GetString());
+                Assert.Equal("12345678", result.Worksheet("Stamdata").Cell("B1").GetString());
+            }
+        }
+
+        [Fact]
+        public void GroupCollapsesGroupsWithoutValuesAndOpensThoseWithValuesNestedOnesToo()
+        {
+            using (var result = RunJob(Workbooks.Build(), "group", "Kopie"))
+                Assert.All(new[] { 10, 11, 12 }, x => Assert.True(result.Worksheet("Kopie").Row(x).IsHidden));
+
+            var path = Workbooks.Build();
+            Change(path, x =>
+            {
+                x.Worksheet("Balans").Cell("C10").Value = "";
+                x.Worksheet("Kopie").Cell("C10").Value = 5;
+            });
+            RunJob(path, "group", "Balans").Dispose();
+            using (var result = RunJob(path, "group", "Kopie"))
+            {
+                Assert.All(new[] { 10, 11, 12 }, x => Assert.False(result.Worksheet("Balans").Row(x).IsHidden));
+                var copy = result.Worksheet("Kopie");
+                Assert.False(copy.Row(10).IsHidden || copy.Row(11).IsHidden);
+                Assert.True(copy.Row(12).IsHidden);
+            }
+        }
+
+        [Fact]
+        public void RemoveErrorNamesDeletesRefErrorsAndKeepsNotAvailable()
+        {
+            using (var result = RunJob(Workbooks.Build(), "remove-error-names"))
+            {
+                Assert.Equal(new[] { "NietBeschikbaar" }, result.NamedRanges.Select(x => x.Name).ToArray());
+                Assert.Single(result.Worksheet("Balans").NamedRanges);
+            }
+        }
+
+        [Fact]
+        public void GetWorkbookTypeTellsTheKindBySheetName()
+        {
+            FileType TypeOf(params string[] sheets)
+            {
+                var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+                using (var workbook = new XLWorkbook())
+                {
+                    foreach (var sheet in sheets)
+                        workbook.Worksheets.Add(sheet);
+                    workbook.SaveAs(path);
+                }
+
+                return Program.Start(path).GetWorkbookType();
+            }
+
+            Assert.Equal(FileType.TableTaxonomy, TypeOf("Stamdata"));
+            Assert.Equal(FileType.DefaultTaxonomy, TypeOf("General Data"));
+            Assert.Equal(FileType.DefaultTaxonomy, TypeOf("stamdata", "general data"));
+            Assert.Equal(FileType.Undefined, TypeOf("Blad1"));
+        }
+
+        [Fact]
+        public void GetReferenceValueAndGetAlignmentReadTheCellsFormat()
+        {
+            var path = Workbooks.Build();
+            Change(path, x =>
+            {
+                var cell = x.Worksheet("Balans").Cell("C4");
+                cell.Style.Font.Bold = true;
+                cell.Style.NumberFormat.Format = "#,##0 \"EUR\"";
+                cell.Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
+            });
+            var range = Program.Start(path).GetWorksheet("Balans").Cells[4, 3];
+
+            Assert.Equal("<b>\" & TEXT('Balans'!$C$4,\"#,##0 \"\"EUR\"\"\") & \"</b>", RangeExtensions.GetReferenceValue(range));
+            Assert.Equal("right", RangeExtensions.GetAlignment(range));
+        }
+    }
+}
