@@ -33,13 +33,17 @@ namespace ExcelHost
 
         public void SaveCopyAs([Optional] object Filename)
         {
-            using (var stream = File.Create((string)Filename))
-                Xl.SaveAs(stream);
+            var copy = new MemoryStream();
+            Xl.SaveAs(copy);
+            File.WriteAllBytes((string)Filename, copy.ToArray());
         }
 
+        /// <summary>
+        /// Saves to the workbook's own file, also after SaveCopyAs.
+        /// </summary>
         public void Save()
         {
-            Xl.Save();
+            Xl.SaveAs(FullName);
         }
     }
 

@@ -17,7 +17,7 @@ namespace ExcelHost
         private const string Usage = "Usage: ExcelHost setup FILE | ExcelHost WORKBOOK.xlsx JOB [args]\n"
             + "Jobs: copy SOURCE TARGET [values], clear SHEET, group SHEET, remove-error-names, upload, convert, login USER PASSWORD";
 
-        internal const string SettingsKey = "SOFTWARE\\DorneLorConverter";
+        public const string SettingsKey = "SOFTWARE\\DorneLorConverter";
 
         [STAThread]
         public static int Main(string[] args)
@@ -62,7 +62,7 @@ namespace ExcelHost
             return application.Open(path);
         }
 
-        public static void Run(ExcelWorkbook workbook, string job, string[] args)
+        public static void Run(ExcelWorkbook workbook, string job, params string[] args)
         {
             switch (job)
             {

@@ -29,6 +29,15 @@ namespace ExcelApp.Tests
             return path;
         }
 
+        internal static void Change(string path, System.Action<XLWorkbook> change)
+        {
+            using (var workbook = new XLWorkbook(path))
+            {
+                change(workbook);
+                workbook.Save();
+            }
+        }
+
         private static void Value(IXLWorksheet sheet, int row, string label, object value)
         {
             sheet.Cell(row, 1).Value = label;

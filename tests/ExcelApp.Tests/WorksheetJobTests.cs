@@ -21,15 +21,6 @@ namespace ExcelApp.Tests
             return new XLWorkbook(path);
         }
 
-        private static void Change(string path, System.Action<XLWorkbook> change)
-        {
-            using (var workbook = new XLWorkbook(path))
-            {
-                change(workbook);
-                workbook.Save();
-            }
-        }
-
         [Fact]
         public void CopyPutsEveryValueIntoTheSameCellsOfTheEmptyCopy()
         {
@@ -48,9 +39,9 @@ namespace ExcelApp.Tests
         public void CopyWritesALineForEachFactItCannotPlaceNewestUnderTheHeader()
         {
             var path = Workbooks.Build();
-            Change(path, x => x.Worksheet("Balans").Cell("B5").Value = "Andere activa");
+            Workbooks.Change(path, x => x.Worksheet("Balans").Cell("B5").Value = "Andere activa");
             RunJob(path, "copy", "Balans", "Kopie").Dispose();
-            Change(path, x => x.Worksheet("Balans").Cell("B5").Value = "Overige activa");
+            Workbooks.Change(path, x => x.Worksheet("Balans").Cell("B5").Value = "Overige activa");
 
             using (var result = RunJob(path, "copy", "Balans", "Kopie"))
             {
@@ -87,7 +78,7 @@ namespace ExcelApp.Tests
                 Assert.All(new[] { 10, 11, 12 }, x => Assert.True(result.Worksheet("Kopie").Row(x).IsHidden));
 
             var path = Workbooks.Build();
-            Change(path, x =>
+            Workbooks.Change(path, x =>
             {
                 x.Worksheet("Balans").Cell("C10").Value = "";
                 x.Worksheet("Kopie").Cell("C10").Value = 5;
@@ -138,7 +129,7 @@ namespace ExcelApp.Tests
         public void GetReferenceValueAndGetAlignmentReadTheCellsFormat()
         {
             var path = Workbooks.Build();
-            Change(path, x =>
+            Workbooks.Change(path, x =>
             {
                 var cell = x.Worksheet("Balans").Cell("C4");
                 cell.Style.Font.Bold = true;

@@ -65,11 +65,7 @@ namespace Converter.ExcelApp.Extensions
         /// </summary>
         public static async Task<string> GetXbrlId(this string filePath)
         {
-            var content = new MultipartFormDataContent
-            {
-                { new ByteArrayContent(File.ReadAllBytes(filePath)), "file", Path.GetFileName(filePath) }
-            };
-            using (var response = await SendToApiAsync(HttpMethod.Post, "", content))
+            using (var response = await SendToApiAsync(HttpMethod.Post, "", new ByteArrayContent(File.ReadAllBytes(filePath))))
             {
                 return response.IsSuccessStatusCode ? (await response.Content.ReadAsStringAsync()).Trim('"') : "";
             }
