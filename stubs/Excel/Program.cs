@@ -79,7 +79,8 @@ namespace ExcelHost
                     workbook.RemoveErrorNames();
                     break;
                 case "upload":
-                    new UploadToDigipoort().ShowDialog();
+                    using (var form = new UploadToDigipoort())
+                        form.ShowDialog();
                     break;
                 case "convert":
                     workbook.Convert().GetAwaiter().GetResult();

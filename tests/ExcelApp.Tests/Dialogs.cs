@@ -28,9 +28,11 @@ namespace ExcelApp.Tests
                         messages.Add((string)text.GetValue(form));
                         form.Close();
                     }
-                    else if (seen.Add(form))
+                    else if (seen.Add(form) && script != null)
                     {
-                        script?.Invoke(form);
+                        // Run from the form's message loop, not from this tick, so that the timer
+                        // goes on ticking while the script's clicks show message boxes.
+                        form.BeginInvoke(new Action(() => script(form)));
                     }
                 }
             };

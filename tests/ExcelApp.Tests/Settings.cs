@@ -6,6 +6,9 @@ using ExcelHost;
 using Microsoft.Win32;
 using Xunit;
 
+// One add-in runs at a time, as in Excel: Globals holds the one that started last.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ExcelApp.Tests
 {
     /// <summary>

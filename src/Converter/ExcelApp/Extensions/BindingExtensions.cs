@@ -35,7 +35,7 @@ namespace Converter.ExcelApp.Extensions
 
 
             CustomBinding customBinding = new CustomBinding();
-            customBinding.Elements.AddRange(securityBindingElement, messageEncoding, httpTransport);
+            customBinding.Elements.AddRange(securityBindingElement, new SecurityStrippingChannelBindingElement(), messageEncoding, httpTransport);
 
             return customBinding;
         }
@@ -70,6 +70,7 @@ namespace Converter.ExcelApp.Extensions
             channeldynamic.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
             channeldynamic.Credentials.ClientCertificate.Certificate = certificate;
             channeldynamic.Credentials.ServiceCertificate.DefaultCertificate = serverCertificate;
+            channeldynamic.Endpoint.EndpointBehaviors.Add(new SoapMessageLogger(endpointUrl, certificate, serverCertificate));
 
             return channelFactory;
         }

@@ -272,7 +272,7 @@ namespace Converter.ExcelApp.Forms
                 MessageBox.Show(Resources.RegistryNotAvailable, Resources.RegistryNotAvailableTitle,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
-                return false;
+                return null;
             }
         
             var address = (TestEnvironmentCheck.Checked)
