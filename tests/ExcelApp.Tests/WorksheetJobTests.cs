@@ -1,10 +1,13 @@
 using System.IO;
 using System.Linq;
+using System.Text;
 using ClosedXML.Excel;
 using Converter.ExcelApp.Extensions;
+using Converter.ExcelApp.Models;
 using Converter.ExcelApp.Models.Enums;
 using ExcelHost;
 using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ExcelApp.Tests
 {
@@ -101,6 +104,21 @@ namespace ExcelApp.Tests
                 Assert.Equal(new[] { "NietBeschikbaar" }, result.NamedRanges.Select(x => x.Name).ToArray());
                 Assert.Single(result.Worksheet("Balans").NamedRanges);
             }
+        }
+
+        [Fact]
+        public void GetTagRangeFindsTheTagOfTheBaseTagWithItsDimensionsAndPeriod()
+        {
+            var tags = Program.Start(Workbooks.Build()).GetWorksheet("Kopie").GetTagDictionary();
+            Excel.Range Find(string baseTag, string dimensions, string period) =>
+                baseTag.GetExcelTag(new Fact(), new StringBuilder(dimensions)).GetTagRange(tags, baseTag, new StringBuilder(dimensions), period, false);
+
+            Assert.Equal(new[] { "/Balance Huidig{3}", "/Balance Voorgaand{4}" }, tags.Keys.Take(2));
+            Assert.Equal(3, Find("Balance", " Huidig", "").Column);
+            Assert.Equal(4, Find("Balance", "", "Voorgaand").Column);
+            Assert.Equal(9, Find("Notes", "", "Huidig").Row);
+            Assert.Null(Find("Balance", "", ""));
+            Assert.Null(Find("Balance", " Huidig", "Voorgaand"));
         }
 
         [Fact]
