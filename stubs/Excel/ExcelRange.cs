@@ -62,7 +62,7 @@ namespace ExcelHost
             }
 
             var index = Convert.ToInt32(rowIndex);
-            if (IndexedProperty.Arg(new[] { columnIndex }, 0) != null)
+            if (IndexedProperty.Given(columnIndex) != null)
                 return CellAt(Top + index - 1, Left + Convert.ToInt32(columnIndex) - 1);
             switch (kind)
             {
@@ -253,7 +253,7 @@ namespace ExcelHost
         public Excel.Range Find(object What, [Optional] object After, [Optional] object LookIn, [Optional] object LookAt, [Optional] object SearchOrder, [Optional] Excel.XlSearchDirection SearchDirection, [Optional] object MatchCase, [Optional] object MatchByte, [Optional] object SearchFormat)
         {
             var pattern = Pattern(What, LookAt, MatchCase);
-            var byColumns = Convert.ToInt32(IndexedProperty.Arg(new[] { SearchOrder }, 0) ?? 1) == (int)Excel.XlSearchOrder.xlByColumns;
+            var byColumns = Convert.ToInt32(IndexedProperty.Given(SearchOrder) ?? 1) == (int)Excel.XlSearchOrder.xlByColumns;
             (int, int) Key(int row, int column) => byColumns ? (column, row) : (row, column);
             var after = After as ExcelRange ?? this;
             var start = Key(after.Top, after.Left);
@@ -288,7 +288,7 @@ namespace ExcelHost
         private static Regex Pattern(object what, object lookAt, object matchCase)
         {
             var pattern = Regex.Escape((string)what).Replace(@"\*", ".*").Replace(@"\?", ".");
-            if (Convert.ToInt32(IndexedProperty.Arg(new[] { lookAt }, 0) ?? (int)Excel.XlLookAt.xlPart) == (int)Excel.XlLookAt.xlWhole)
+            if (Convert.ToInt32(IndexedProperty.Given(lookAt) ?? (int)Excel.XlLookAt.xlPart) == (int)Excel.XlLookAt.xlWhole)
                 pattern = "^" + pattern + "$";
             return new Regex(pattern, RegexOptions.Singleline | (matchCase is true ? RegexOptions.None : RegexOptions.IgnoreCase));
         }

@@ -95,7 +95,7 @@ namespace ExcelHost
         /// </summary>
         public object ShowLevels([Optional] object RowLevels, [Optional] object ColumnLevels)
         {
-            var levels = IndexedProperty.Arg(new[] { RowLevels }, 0);
+            var levels = IndexedProperty.Given(RowLevels);
             if (levels == null)
                 return true;
             foreach (var row in sheet.Xl.RowsUsed(XLCellsUsedOptions.All).Where(x => x.OutlineLevel > 0))

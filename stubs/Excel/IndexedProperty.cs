@@ -20,7 +20,15 @@ namespace ExcelHost
         /// </summary>
         internal static object Arg(object[] args, int index)
         {
-            return index < args.Length && !(args[index] is System.Reflection.Missing) ? args[index] : null;
+            return index < args.Length ? Given(args[index]) : null;
+        }
+
+        /// <summary>
+        /// The value of an optional argument, or null when it is Type.Missing.
+        /// </summary>
+        internal static object Given(object value)
+        {
+            return value is System.Reflection.Missing ? null : value;
         }
     }
 }
