@@ -31,14 +31,10 @@ namespace ExcelHost
                 int? rgb = value == null ? null : value is System.Drawing.Color color ? RgbOf(color) : Convert.ToInt32(value);
                 if (range == null)
                     FindColor = rgb;
+                else if (rgb == null)
+                    range.XlRange.Style.Fill.PatternType = XLFillPatternValues.None;
                 else
-                    foreach (var cell in range.XlCells)
-                    {
-                        if (rgb == null)
-                            cell.Style.Fill.PatternType = XLFillPatternValues.None;
-                        else
-                            cell.Style.Fill.BackgroundColor = XLColor.FromArgb(rgb.Value % 256, rgb.Value / 256 % 256, rgb.Value / 65536);
-                    }
+                    range.XlRange.Style.Fill.BackgroundColor = ColorOf(rgb.Value);
             }
         }
 
@@ -71,6 +67,11 @@ namespace ExcelHost
             return color.R + 256 * color.G + 65536 * color.B;
         }
 
+        internal static XLColor ColorOf(int rgb)
+        {
+            return XLColor.FromArgb(rgb % 256, rgb / 256 % 256, rgb / 65536);
+        }
+
         private static int Distance(int a, int b)
         {
             int Part(int rgb, int shift) => (rgb >> shift) & 255;
@@ -92,13 +93,13 @@ namespace ExcelHost
         public dynamic Bold
         {
             get => First.Bold;
-            set => range.XlCells.ToList().ForEach(c => c.Style.Font.Bold = value);
+            set => range.XlRange.Style.Font.Bold = value;
         }
 
         public dynamic Italic
         {
             get => First.Italic;
-            set => range.XlCells.ToList().ForEach(c => c.Style.Font.Italic = value);
+            set => range.XlRange.Style.Font.Italic = value;
         }
 
         /// <summary>
@@ -107,14 +108,14 @@ namespace ExcelHost
         public dynamic Underline
         {
             get => First.Underline == XLFontUnderlineValues.None ? -4142 : First.Underline == XLFontUnderlineValues.Double ? -4119 : 2;
-            set => range.XlCells.ToList().ForEach(c => c.Style.Font.Underline = (int)value == -4142 ? XLFontUnderlineValues.None
-                : (int)value == -4119 ? XLFontUnderlineValues.Double : XLFontUnderlineValues.Single);
+            set => range.XlRange.Style.Font.Underline = (int)value == -4142 ? XLFontUnderlineValues.None
+                : (int)value == -4119 ? XLFontUnderlineValues.Double : XLFontUnderlineValues.Single;
         }
 
         public dynamic Color
         {
             get => First.FontColor.ColorType == XLColorType.Theme ? 0 : ExcelInterior.RgbOf(First.FontColor.Color);
-            set => range.XlCells.ToList().ForEach(c => c.Style.Font.FontColor = XLColor.FromArgb((int)value % 256, (int)value / 256 % 256, (int)value / 65536));
+            set => range.XlRange.Style.Font.FontColor = ExcelInterior.ColorOf((int)value);
         }
     }
 

@@ -45,7 +45,7 @@ namespace ExcelHost
         internal IEnumerable<IXLCell> XlCells =>
             Enumerable.Range(Top, Bottom - Top + 1).SelectMany(r => Enumerable.Range(Left, Right - Left + 1).Select(c => Xl.Cell(r, c)));
 
-        private IXLRange XlRange => Xl.Range(Top, Left, Bottom, Right);
+        internal IXLRange XlRange => Xl.Range(Top, Left, Bottom, Right);
 
         public dynamic this[object RowIndex, [Optional] object ColumnIndex]
         {
