@@ -28,14 +28,14 @@ namespace ExcelHost
         }
 
         /// <summary>
-        /// Range["A1:B2"], Range["2:5"], Range["DefinedName"] (null when there is none) or
-        /// Range[cell1, cell2].
+        /// Range["A1:B2"], Range["2:5"], Range["DefinedName"] or Range[cell1, cell2]; as in Excel, a
+        /// name that is not defined, or refers to no cells, throws a COMException.
         /// </summary>
         public dynamic Range => new IndexedProperty(args =>
         {
             var first = ToRange(args[0]);
             var second = IndexedProperty.Arg(args, 1) == null ? first : ToRange(args[1]);
-            return first == null ? null : new ExcelRange(this, first.Top, first.Left, second.Bottom, second.Right);
+            return new ExcelRange(this, first.Top, first.Left, second.Bottom, second.Right);
         });
 
         public Excel.Range Cells => new ExcelRange(this, 1, 1, ExcelRange.MaxRows, ExcelRange.MaxColumns);
@@ -67,9 +67,11 @@ namespace ExcelHost
             var text = (string)value;
             var name = Xl.NamedRanges.FirstOrDefault(x => x.Name == text)
                        ?? Book.Xl.NamedRanges.FirstOrDefault(x => x.Name == text && x.Ranges.Any(r => r.Worksheet == Xl));
-            if (name != null)
-                return name.Ranges.Count == 0 ? null : ToRange(name.Ranges.First());
-            return XLHelper.IsValidRangeAddress(text) || text.Contains(':') ? ToRange(Xl.Range(text)) : null;
+            if (name != null && name.Ranges.Count > 0)
+                return ToRange(name.Ranges.First());
+            if (name == null && (XLHelper.IsValidRangeAddress(text) || text.Contains(':')))
+                return ToRange(Xl.Range(text));
+            throw new COMException("Exception from HRESULT: 0x800A03EC", unchecked((int)0x800A03EC));
         }
 
         private ExcelRange ToRange(IXLRange range)

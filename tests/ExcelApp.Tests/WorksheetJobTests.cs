@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -5,6 +6,7 @@ using ClosedXML.Excel;
 using Converter.ExcelApp.Extensions;
 using Converter.ExcelApp.Models;
 using Converter.ExcelApp.Models.Enums;
+using Converter.ExcelApp.Properties;
 using ExcelHost;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -58,6 +60,16 @@ namespace ExcelApp.Tests
                     "Element Andere activa not found between tags /Balance Huidig",
                 }, messages);
             }
+        }
+
+        [Fact]
+        public void AddXbrlDataOnASheetWithoutTheLanguageRangeSaysSoInsteadOfThrowing()
+        {
+            var sheet = Program.Start(Workbooks.Build()).GetWorksheet("Stamdata");
+
+            var messages = Dialogs.Run(() => sheet.AddXbrlData(new XbrlData { Facts = new List<Fact>() }));
+
+            Assert.Equal(new[] { string.Format(Resources.RangeNotFound, "PP_Language") }, messages);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using Converter.ExcelApp.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -24,8 +25,15 @@ namespace Converter.ExcelApp.Extensions
             var errors = new List<string>();
 
             // The period key is read from the "PP_Language" named cell; without that range nothing
-            // is written and no errors are saved.
-            string period = worksheet.Range["PP_Language"]?.Value?.ToString();
+            // is written and no errors are saved. Excel throws for a name the sheet doesn't have.
+            string period = null;
+            try
+            {
+                period = worksheet.Range["PP_Language"]?.Value?.ToString();
+            }
+            catch (COMException)
+            {
+            }
 
             if (period == null)
             {
