@@ -63,6 +63,20 @@ namespace ExcelApp.Tests
         }
 
         [Fact]
+        public void CopyThatFailsLeavesExcelsEventsAndScreenUpdatingOn()
+        {
+            var path = Workbooks.Build();
+            // A tag pasted twice into the target: AddXbrlData's tag dictionary throws.
+            Workbooks.Change(path, x => x.Worksheet("Kopie").Cell("D9").Value = "/Notes Huidig{3}");
+            var workbook = Program.Start(path);
+
+            Assert.ThrowsAny<System.Exception>(() => Program.Run(workbook, "copy", "Balans", "Kopie"));
+
+            Assert.True(workbook.Application.EnableEvents);
+            Assert.True(workbook.Application.ScreenUpdating);
+        }
+
+        [Fact]
         public void AddXbrlDataOnASheetWithoutTheLanguageRangeSaysSoInsteadOfThrowing()
         {
             var sheet = Program.Start(Workbooks.Build()).GetWorksheet("Stamdata");

@@ -25,13 +25,19 @@ namespace Converter.ExcelApp.Extensions
             var xbrldata = sourceWorksheet.GetXbrlData(valuesOnly);
 
             // Events and screen updating are switched off while facts are written so that each
-            // cell change does not fire handlers or redraw.
+            // cell change does not fire handlers or redraw, and switched on again even when
+            // AddXbrlData throws.
             targetWorksheet.Application.EnableEvents = false;
             targetWorksheet.Application.ScreenUpdating = false;
-            targetWorksheet.AddXbrlData(xbrldata);
-            // These are only restored if AddXbrlData returns normally.
-            targetWorksheet.Application.EnableEvents = true;
-            targetWorksheet.Application.ScreenUpdating = true;
+            try
+            {
+                targetWorksheet.AddXbrlData(xbrldata);
+            }
+            finally
+            {
+                targetWorksheet.Application.EnableEvents = true;
+                targetWorksheet.Application.ScreenUpdating = true;
+            }
         }
 
         public static XbrlData GetXbrlData(this Excel.Worksheet sourceWorksheet, bool valuesOnly)
