@@ -87,6 +87,37 @@ namespace ExcelApp.Tests
         }
 
         [Fact]
+        public void AddXbrlDataPutsAFactOfANewTypedValueIntoANewColumnPastEmptyValueCells()
+        {
+            var path = Workbooks.Build();
+            Workbooks.Change(path, x =>
+            {
+                var sheet = x.Worksheet("Kopie");
+                sheet.Cell("B11").Value = "Omschrijving deelneming";
+                sheet.Cell("C11").Value = "Dochter A";
+                sheet.Cell("C11").Style.Fill.BackgroundColor = Workbooks.White;
+            });
+            var workbook = Program.Start(path);
+            var fact = new Fact
+            {
+                LinkroleUrn = "urn:kvk:linkrole:Notes",
+                ElementLabel = "Gemiddeld aantal werknemers",
+                ElementValue = "7",
+                DimensionValues = new[] { new DimensionValue { Label = "Huidig" }, new DimensionValue { Label = "DeelnemingAxis", Typed = true, Value = "Dochter B" } },
+            };
+
+            workbook.GetWorksheet("Kopie").AddXbrlData(new XbrlData { Facts = new List<Fact> { fact } });
+            workbook.Save();
+
+            using (var result = new XLWorkbook(path))
+            {
+                var sheet = result.Worksheet("Kopie");
+                Assert.Equal(new object[] { "Dochter A", "Dochter B", 7.0, "//Notes Huidig{3}, {4}" },
+                    new[] { sheet.Cell("C11").Value, sheet.Cell("D11").Value, sheet.Cell("D10").Value, sheet.Cell("D13").Value });
+            }
+        }
+
+        [Fact]
         public void ClearEmptiesTheWhiteCellsAndKeepsTheOthers()
         {
             using (var result = RunJob(Workbooks.Build(), "clear", "Balans"))

@@ -30,8 +30,9 @@ namespace Converter.ExcelApp.Extensions
             // valueColumn 5, "{4}" becomes "{4}, {5}".
             tagOffset.Formula = tagRange.Offset[0, colCounter - 1].Formula.Replace("{" + (valueColumn - 1) + "}", string.Format("{{{0}}}, {{{1}}}", valueColumn - 1, valueColumn));
             var row = 0;
-            // Styles are copied row by row until a tag starting with "//" or the last row.
-            while (!tagRange.Offset[row, 0].Value.ToString().StartsWith("//") &&
+            // Styles are copied row by row, past empty cells, until a tag starting with "//" or the
+            // last row.
+            while (!(tagRange.Offset[row, 0].Value?.ToString() ?? "").StartsWith("//") &&
                    tagRange.Row + row <= lastRow)
             {
                 Range fromCell = worksheet.Cells[tagRange.Row + row, valueColumn];
