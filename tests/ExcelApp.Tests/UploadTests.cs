@@ -112,7 +112,7 @@ namespace ExcelApp.Tests
         }
 
         [Fact]
-        public void TheRequestsCarryTheFormsFieldsAndTheAttachmentsOnlyWithASignature()
+        public void TheRequestsCarryTheFormsFieldsAndTheAttachmentsOnlyForJaarrekeningAVWithASignature()
         {
             using var form = new UploadToDigipoort();
             form.Berichtsoort.Text = "Jaarrekening_AV";
@@ -135,6 +135,10 @@ namespace ExcelApp.Tests
             Assert.Equal("12345678", prod.identiteitBelanghebbende.nummer);
             Assert.Equal(new[] { Path.GetFileName(signature), Path.GetFileName(xbrl) }, prod.berichtBijlagen.Select(x => x.bestandsnaam));
             Assert.Equal("<Signature/>", System.Text.Encoding.UTF8.GetString(prod.berichtBijlagen[0].inhoud));
+
+            form.Berichtsoort.Text = "Jaarrekening";
+            form.AccountantsVerklaring.Text = "";
+            Assert.Null(form.CreateTestRequest().aanleverRequest.berichtBijlagen);
         }
 
         [Fact]

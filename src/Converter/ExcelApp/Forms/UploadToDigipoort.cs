@@ -323,9 +323,9 @@ namespace Converter.ExcelApp.Forms
                 }
             };
 
-            // Whether attachments are sent depends only on the signature box having text, not on
-            // Berichtsoort. The signature always comes first and the auditor's statement second.
-            if (string.IsNullOrEmpty(DigitaleHandtekening.Text)) return request;
+            // Attachments go only with Jaarrekening_AV, whose fields CheckFields checks, and a
+            // signature. The signature always comes first and the auditor's statement second.
+            if (Berichtsoort.Text != @"Jaarrekening_AV" || string.IsNullOrEmpty(DigitaleHandtekening.Text)) return request;
             request.aanleverRequest.berichtBijlagen = new[]
             {
                 DigitaleHandtekening.Text.CreateBerichtInhoudTest(),
@@ -356,7 +356,7 @@ namespace Converter.ExcelApp.Forms
             };
 
             // Mirrors CreateTestRequest. Any field change has to be made in both builders.
-            if (string.IsNullOrEmpty(DigitaleHandtekening.Text)) return request;
+            if (Berichtsoort.Text != @"Jaarrekening_AV" || string.IsNullOrEmpty(DigitaleHandtekening.Text)) return request;
             request.aanleverRequest.berichtBijlagen = new[]
             {
                 DigitaleHandtekening.Text.CreateBerichtInhoudProd(),
