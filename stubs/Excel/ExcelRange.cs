@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
@@ -100,11 +101,12 @@ namespace ExcelHost
         }
 
         /// <summary>
-        /// "=" and the formula, or the constant as text; a text set with "=" becomes a formula.
+        /// "=" and the formula, or the constant as text, in Excel's English form whatever the culture;
+        /// a text set with "=" becomes a formula.
         /// </summary>
         public dynamic Formula
         {
-            get => FirstCell.HasFormula ? "=" + FirstCell.FormulaA1 : Convert.ToString(ValueOf(FirstCell));
+            get => FirstCell.HasFormula ? "=" + FirstCell.FormulaA1 : Convert.ToString(ValueOf(FirstCell), CultureInfo.InvariantCulture);
             set
             {
                 foreach (var cell in XlCells)
