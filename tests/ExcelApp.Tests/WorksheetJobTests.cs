@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -37,6 +38,27 @@ namespace ExcelApp.Tests
                     Assert.Equal(source.Cell(address).Value, target.Cell(address).Value);
                 Assert.Equal(1000.0, target.Cell("C4").Value);
                 Assert.Equal("Geen", target.Cell("C12").Value);
+            }
+        }
+
+        [Fact]
+        public void CopyKeepsADecimalANumberFromFormulasAndFromValuesUnderADutchCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("nl-NL");
+            try
+            {
+                foreach (var values in new[] { "", "values" })
+                {
+                    var path = Workbooks.Build();
+                    Workbooks.Change(path, x => x.Worksheet("Balans").Cell("D5").Value = 12.5);
+                    using (var result = RunJob(path, "copy", "Balans", "Kopie", values))
+                        Assert.Equal(12.5, result.Worksheet("Kopie").Cell("D5").Value);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

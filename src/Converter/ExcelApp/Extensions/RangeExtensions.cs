@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Converter.ExcelApp.Models;
@@ -73,14 +74,14 @@ namespace Converter.ExcelApp.Extensions
 
         public static void InsertXbrlValue(this Excel.Range cell, string value)
         {
-            // Dates are tried before numbers, so any string DateTime.TryParse accepts under the
-            // current culture is written as a date.
-            if (DateTime.TryParse(value, out var date))
+            // Fact values are culture-invariant text, as XBRL's are. Numbers are tried before dates,
+            // so a decimal such as "12.5" is not taken for a date.
+            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number))
             {
-                cell.Formula = date;
+                cell.Formula = number;
                 return;
             }
-            cell.Formula = double.TryParse(value, out var number) ? number : value;
+            cell.Formula = DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? date : value;
         }
 
         public static void InsertTypedValue(this Excel.Range cell, string typedValue)
@@ -149,8 +150,9 @@ namespace Converter.ExcelApp.Extensions
 
         public static Fact GetFact(this Excel.Range cell, bool valuesOnly, Excel.Range tagCell, long tagLine, long labelColumn)
         {
-            // With valuesOnly the displayed value is used, otherwise the formula text.
-            var factValue = valuesOnly ? (cell.Value?.ToString() as string) : (cell.Formula?.ToString() as string);
+            // With valuesOnly the value is used, as invariant text like the formula's, otherwise the
+            // formula text.
+            var factValue = valuesOnly ? Convert.ToString((object)cell.Value, CultureInfo.InvariantCulture) : (cell.Formula?.ToString() as string);
 
             if (string.IsNullOrEmpty(factValue)) return null;
 
