@@ -37,12 +37,14 @@ namespace Converter.ExcelApp.Extensions
 
             if (period == null)
             {
+                worksheet.Application.StatusBar = "";
                 MessageBox.Show(string.Format(Resources.RangeNotFound, "PP_Language"), Resources.RangeNotFoundTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             if (xbrlData.Facts == null)
             {
+                worksheet.Application.StatusBar = "";
                 MessageBox.Show(Resources.NoFacts, Resources.NoFactsTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -127,7 +129,8 @@ namespace Converter.ExcelApp.Extensions
 
                 // LISTEN GENAU (Find the correct row of the element by label)
                 // Some XBRL elements are similar by name, so their corresponding Excel might use different rows - we need to find it by label as well.
-                var currentExcelRow = worksheet.GetValueRow(currentTagRange, fact.ElementLabel, excelLabelColumn);
+                // A tag row without a label marker has no label column, so no row is found.
+                var currentExcelRow = excelLabelColumn == -1 ? -1 : worksheet.GetValueRow(currentTagRange, fact.ElementLabel, excelLabelColumn);
                 if (currentExcelRow == -1)
                 {
                     errors.Add($"Element {fact.ElementLabel} not found between tags {tag}");
