@@ -30,7 +30,7 @@ namespace Converter.ExcelApp.Extensions
             if (workbook == null)
                 throw new ArgumentNullException(nameof(workbook));
 
-            RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\DorneLorConverter");
+            using RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\DorneLorConverter");
             // Without the registry key, a message is shown and nothing is saved or sent.
             if (registryKey == null)
             {
@@ -95,10 +95,9 @@ namespace Converter.ExcelApp.Extensions
             {
                 Environment.NewLine
             }, StringSplitOptions.None);
-            // Inserts rows 2 through 2 + n, which is n + 1 rows, shifting earlier messages down so
-            // the newest batch sits right under the header. For example, 3 lines give the range
-            // "2:5".
-            Range range = errorSheet.Range[$"2:{2 + lines.Length}"];
+            // Inserts rows 2 through 1 + n, which is n rows, shifting earlier messages down so the
+            // newest batch sits right under the header. For example, 3 lines give the range "2:4".
+            Range range = errorSheet.Range[$"2:{1 + lines.Length}"];
             range.Insert(Missing.Value, XlInsertFormatOrigin.xlFormatFromLeftOrAbove);
             for (int i = 0; i < lines.Length; i++)
             {

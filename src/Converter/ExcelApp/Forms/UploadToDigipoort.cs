@@ -66,7 +66,7 @@ namespace Converter.ExcelApp.Forms
             };
 
             var jsonSubmission = JsonConvert.SerializeObject(submission);
-            var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
+            using var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
             if (key == null) {
                 MessageBox.Show(Resources.RegistryNotAvailable, Resources.RegistryNotAvailableTitle,
                     MessageBoxButtons.OK,
@@ -153,7 +153,7 @@ namespace Converter.ExcelApp.Forms
             // This setting applies to the whole process. SubmitFile sets it again before
             // connecting.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
+            using var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
             if (key == null) {
                 MessageBox.Show(Resources.RegistryNotAvailable, Resources.RegistryNotAvailableTitle,
                     MessageBoxButtons.OK,
@@ -186,7 +186,7 @@ namespace Converter.ExcelApp.Forms
         /// </summary>
         private bool CheckFields()
         {
-            var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
+            using var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
             if (key == null) {
                 MessageBox.Show(Resources.RegistryNotAvailable, Resources.RegistryNotAvailableTitle,
                     MessageBoxButtons.OK,
@@ -267,7 +267,7 @@ namespace Converter.ExcelApp.Forms
         private dynamic SubmitFile()
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
+            using var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
             if (key == null) {
                 MessageBox.Show(Resources.RegistryNotAvailable, Resources.RegistryNotAvailableTitle,
                     MessageBoxButtons.OK,
