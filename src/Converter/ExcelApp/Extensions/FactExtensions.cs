@@ -60,10 +60,10 @@ namespace Converter.ExcelApp.Extensions
             foreach (string period in periodList)
             {
                 // A period is marked current only when it, or the end part of a "start - end"
-                // range, equals the last sorted entry. For example, "2022" and "2023" give "2022"
-                // Previous and "2023" Current.
+                // range, equals the last sorted entry or that entry's end part. For example, "2022"
+                // and "2023" give "2022" Previous and "2023" Current.
                 var periodLast = period.Contains(" - ") ? period.Split(new string[] { " - " }, System.StringSplitOptions.None).Last() : period;
-                periodDictionary.Add(period, periodLast == periodList.Last() ? current : previous);
+                periodDictionary.Add(period, periodLast == periodList.Last().Split(new string[] { " - " }, System.StringSplitOptions.None).Last() ? current : previous);
             }
 
             return periodDictionary;
