@@ -32,8 +32,8 @@ namespace Converter.ExcelApp.Extensions
             if (cell == null) throw new ArgumentNullException(nameof(cell));
             var sb = new StringBuilder();
 
-            // Opening tags are appended bold, italic, underline, and closing tags below use the
-            // same order, so nested markup closes in the opening order rather than reversed.
+            // Opening tags are appended bold, italic, underline, and closing tags below in the
+            // reverse order, so the markup nests.
             if (cell.Font.Bold) sb.Append("<b>");
             if (cell.Font.Italic) sb.Append("<i>");
             if (cell.Font.Underline != (int)Excel.XlUnderlineStyle.xlUnderlineStyleNone) sb.Append("<u>");
@@ -45,9 +45,9 @@ namespace Converter.ExcelApp.Extensions
             // Double quotes in the number format are doubled so they survive inside the formula's
             // string literal.
             sb.Append(string.Format(referenceFormat, cell.Parent.Name, address, cell.NumberFormatLocal.Replace("\"", "\"\"")));
-            if (cell.Font.Bold) sb.Append("</b>");
-            if (cell.Font.Italic) sb.Append("</i>");
             if (cell.Font.Underline != (int)Excel.XlUnderlineStyle.xlUnderlineStyleNone) sb.Append("</u>");
+            if (cell.Font.Italic) sb.Append("</i>");
+            if (cell.Font.Bold) sb.Append("</b>");
             return sb.ToString();
         }
 
