@@ -57,13 +57,15 @@ namespace Converter.ExcelApp.Extensions
             // Ordinal string sort; the last entry is treated as the latest period.
             periodList.Sort();
 
+            // The last sorted entry, or the end part of it when it is a "start - end" range.
+            var latest = periodList.LastOrDefault()?.Split(new string[] { " - " }, System.StringSplitOptions.None).Last();
             foreach (string period in periodList)
             {
                 // A period is marked current only when it, or the end part of a "start - end"
-                // range, equals the last sorted entry or that entry's end part. For example, "2022"
-                // and "2023" give "2022" Previous and "2023" Current.
+                // range, equals the latest. For example, "2022" and "2023" give "2022" Previous and
+                // "2023" Current.
                 var periodLast = period.Contains(" - ") ? period.Split(new string[] { " - " }, System.StringSplitOptions.None).Last() : period;
-                periodDictionary.Add(period, periodLast == periodList.Last().Split(new string[] { " - " }, System.StringSplitOptions.None).Last() ? current : previous);
+                periodDictionary.Add(period, periodLast == latest ? current : previous);
             }
 
             return periodDictionary;

@@ -106,7 +106,8 @@ namespace Converter.ExcelApp.Forms
 
         private void ChangeBerichtsoort(object sender, EventArgs e)
         {
-            // This literal must match the combo item and the check in CheckFields.
+            // This literal must match the combo item and the checks in CheckFields and the request
+            // builders.
             if (Berichtsoort.Text == @"Jaarrekening_AV") {
                 Label6.Enabled = true;
                 Label8.Enabled = true;
