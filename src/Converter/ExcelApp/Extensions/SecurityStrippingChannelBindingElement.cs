@@ -24,7 +24,7 @@ public class SecurityStrippingChannelBindingElement : BindingElement
         IChannelFactory<TChannel> inner = context.BuildInnerChannelFactory<TChannel>();
         if (typeof(TChannel) == typeof(IRequestChannel))
         {
-            return (IChannelFactory<TChannel>)(object)new StrippingRequestChannelFactory((IChannelFactory<IRequestChannel>)(object)inner);
+            return (IChannelFactory<TChannel>)new StrippingRequestChannelFactory((IChannelFactory<IRequestChannel>)inner);
         }
         return inner;
     }

@@ -4,7 +4,7 @@ using System.ServiceModel.Channels;
 
 namespace Converter.ExcelApp.Extensions;
 
-internal class StrippingRequestChannel : ChannelBase, IRequestChannel, IChannel, ICommunicationObject
+internal class StrippingRequestChannel : ChannelBase, IRequestChannel
 {
     private readonly IRequestChannel _inner;
 
@@ -45,12 +45,12 @@ internal class StrippingRequestChannel : ChannelBase, IRequestChannel, IChannel,
 
     protected override void OnOpen(TimeSpan timeout)
     {
-        ((ICommunicationObject)_inner).Open(timeout);
+        _inner.Open(timeout);
     }
 
     protected override IAsyncResult OnBeginOpen(TimeSpan timeout, AsyncCallback callback, object state)
     {
-        return ((ICommunicationObject)_inner).BeginOpen(timeout, callback, state);
+        return _inner.BeginOpen(timeout, callback, state);
     }
 
     protected override void OnEndOpen(IAsyncResult result)
@@ -60,12 +60,12 @@ internal class StrippingRequestChannel : ChannelBase, IRequestChannel, IChannel,
 
     protected override void OnClose(TimeSpan timeout)
     {
-        ((ICommunicationObject)_inner).Close(timeout);
+        _inner.Close(timeout);
     }
 
     protected override IAsyncResult OnBeginClose(TimeSpan timeout, AsyncCallback callback, object state)
     {
-        return ((ICommunicationObject)_inner).BeginClose(timeout, callback, state);
+        return _inner.BeginClose(timeout, callback, state);
     }
 
     protected override void OnEndClose(IAsyncResult result)
@@ -84,10 +84,10 @@ internal class StrippingRequestChannel : ChannelBase, IRequestChannel, IChannel,
         {
             return null;
         }
-        int num = message.Headers.FindHeader("Security", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd");
-        if (num >= 0)
+        int index = message.Headers.FindHeader("Security", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd");
+        if (index >= 0)
         {
-            message.Headers.RemoveAt(num);
+            message.Headers.RemoveAt(index);
         }
         return message;
     }

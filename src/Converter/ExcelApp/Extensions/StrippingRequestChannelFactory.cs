@@ -9,7 +9,7 @@ internal class StrippingRequestChannelFactory : ChannelFactoryBase<IRequestChann
     private readonly IChannelFactory<IRequestChannel> _inner;
 
     public StrippingRequestChannelFactory(IChannelFactory<IRequestChannel> inner)
-        : base((IDefaultCommunicationTimeouts)(object)inner)
+        : base((IDefaultCommunicationTimeouts)inner)
     {
         _inner = inner;
     }
@@ -21,12 +21,12 @@ internal class StrippingRequestChannelFactory : ChannelFactoryBase<IRequestChann
 
     protected override void OnOpen(TimeSpan timeout)
     {
-        ((ICommunicationObject)_inner).Open(timeout);
+        _inner.Open(timeout);
     }
 
     protected override IAsyncResult OnBeginOpen(TimeSpan timeout, AsyncCallback callback, object state)
     {
-        return ((ICommunicationObject)_inner).BeginOpen(timeout, callback, state);
+        return _inner.BeginOpen(timeout, callback, state);
     }
 
     protected override void OnEndOpen(IAsyncResult result)
@@ -36,6 +36,6 @@ internal class StrippingRequestChannelFactory : ChannelFactoryBase<IRequestChann
 
     protected override void OnClose(TimeSpan timeout)
     {
-        ((ICommunicationObject)_inner).Close(timeout);
+        _inner.Close(timeout);
     }
 }
