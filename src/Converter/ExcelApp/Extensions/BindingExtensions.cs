@@ -15,7 +15,7 @@ namespace Converter.ExcelApp.Extensions
 {
     public static class BindingExtensions
     {
-        public static CustomBinding CreateBindingElement()
+        public static CustomBinding CreateBinding()
         {
             dynamic securityBindingElement = SecurityBindingElement.CreateMutualCertificateBindingElement(MessageSecurityVersion.WSSecurity10WSTrust13WSSecureConversation13WSSecurityPolicy12BasicSecurityProfile10);
             securityBindingElement.MessageSecurityVersion = MessageSecurityVersion.WSSecurity10WSTrust13WSSecureConversation13WSSecurityPolicy12BasicSecurityProfile10;
@@ -66,11 +66,11 @@ namespace Converter.ExcelApp.Extensions
             X509Certificate2 certificate = GetCertificate(useVerzamelCertificaat, certificateLocation, certificatePassword);
             X509Certificate2 serverCertificate = GetServiceCertificate(useTestEnvironment);
 
-            dynamic channeldynamic = channelFactory;
-            channeldynamic.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
-            channeldynamic.Credentials.ClientCertificate.Certificate = certificate;
-            channeldynamic.Credentials.ServiceCertificate.DefaultCertificate = serverCertificate;
-            channeldynamic.Endpoint.EndpointBehaviors.Add(new SoapMessageLogger(endpointUrl, certificate, serverCertificate));
+            dynamic dynamicChannelFactory = channelFactory;
+            dynamicChannelFactory.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+            dynamicChannelFactory.Credentials.ClientCertificate.Certificate = certificate;
+            dynamicChannelFactory.Credentials.ServiceCertificate.DefaultCertificate = serverCertificate;
+            dynamicChannelFactory.Endpoint.EndpointBehaviors.Add(new SoapMessageLogger(endpointUrl, certificate, serverCertificate));
 
             return channelFactory;
         }
@@ -108,7 +108,7 @@ namespace Converter.ExcelApp.Extensions
                 return null;
             }
 
-            string startupPath = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
+            string startupPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
             if (startupPath == null)
                 throw new NullReferenceException(nameof(startupPath));
 
@@ -117,15 +117,13 @@ namespace Converter.ExcelApp.Extensions
             if (serverCertPath == null)
                 return null;
 
-            string tempPath = Path.Combine(System.IO.Path.GetTempPath(), Path.GetFileName(serverCertPath));
+            string tempPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(serverCertPath));
             serverCertPath.DownloadFile(tempPath);
 
-            string combinedPath = Path.Combine(tempPath);
+            if (File.Exists(tempPath))
+                return new X509Certificate2(tempPath);
 
-            if (File.Exists(combinedPath))
-                return new X509Certificate2(combinedPath);
-
-            System.Windows.Forms.MessageBox.Show(string.Format(Resources.FileNotFound, combinedPath));
+            System.Windows.Forms.MessageBox.Show(string.Format(Resources.FileNotFound, tempPath));
             return null;
         }
     }

@@ -284,7 +284,7 @@ namespace Converter.ExcelApp.Forms
             dynamic request = (!TestEnvironmentCheck.Checked) ? (dynamic)CreateProdRequest() : CreateTestRequest();
 
             try {
-                dynamic channelFactory = BindingExtensions.CreateChannelFactory(BindingExtensions.CreateBindingElement(),
+                dynamic channelFactory = BindingExtensions.CreateChannelFactory(BindingExtensions.CreateBinding(),
                     TestEnvironmentCheck.Checked, VerzamelcertificaatCheck.Checked, address, ServiceType.Aanleveren);
                 // The response is dynamic, and Upload_click reads kenmerk and aanleverResponse
                 // from it by name.
