@@ -24,18 +24,19 @@ namespace Converter.ExcelApp.Extensions
             worksheet.Application.StatusBar = "Transfering data...";
             var errors = new List<string>();
 
-            // The period key is read from the "PP_Language" named cell; without that range nothing
-            // is written and no errors are saved. Excel throws for a name the sheet doesn't have.
-            string period = null;
+            // The language of the period labels is read from the "PP_Language" named cell; without
+            // that range nothing is written and no errors are saved. Excel throws for a name the
+            // sheet doesn't have.
+            string language = null;
             try
             {
-                period = worksheet.Range["PP_Language"]?.Value?.ToString();
+                language = worksheet.Range["PP_Language"]?.Value?.ToString();
             }
             catch (COMException)
             {
             }
 
-            if (period == null)
+            if (language == null)
             {
                 worksheet.Application.StatusBar = "";
                 MessageBox.Show(string.Format(Resources.RangeNotFound, "PP_Language"), Resources.RangeNotFoundTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -64,7 +65,7 @@ namespace Converter.ExcelApp.Extensions
             }
 
             // Create Dictionary for Period key
-            var periodDictionary = xbrlData.Facts.ToList().GetPeriodDictionary(period);
+            var periodDictionary = xbrlData.Facts.ToList().GetPeriodDictionary(language);
 
             // Get all template tags
             var elementDictionary = worksheet.GetTagDictionary();
@@ -199,8 +200,8 @@ namespace Converter.ExcelApp.Extensions
             worksheet.Activate();
 
             // Errors are joined with newlines and saved even when the list is empty.
-            var workBook = worksheet.Parent as Excel.Workbook;
-            workBook.SaveErrors(string.Join(Environment.NewLine, errors));
+            var workbook = worksheet.Parent as Excel.Workbook;
+            workbook.SaveErrors(string.Join(Environment.NewLine, errors));
             worksheet.Application.StatusBar = "";
         }
     }

@@ -12,7 +12,7 @@ namespace Converter.ExcelApp.Extensions
         internal static bool CloseDetail(this Worksheet worksheet, int outlineLevel)
         {
             var result = true;
-            while ((dynamic)worksheet.Cells[line, 1].EntireRow.OutlineLevel > outlineLevel)
+            while (worksheet.Cells[line, 1].EntireRow.OutlineLevel > outlineLevel)
             {
                 Range range = worksheet.Range[worksheet.Cells[line, 1],
                     worksheet.Cells[line, worksheet.Columns.Count].End(XlDirection.xlToLeft)];
@@ -21,19 +21,19 @@ namespace Converter.ExcelApp.Extensions
                 // A deeper next row starts a nested group. If the recursion finds it empty, its
                 // header row is collapsed; otherwise the header is expanded and the failure is
                 // passed up.
-                if ((dynamic)worksheet.Cells[line, 1].EntireRow.OutlineLevel <
-                    (dynamic)worksheet.Cells[line + 1, 1].EntireRow.OutlineLevel)
+                if (worksheet.Cells[line, 1].EntireRow.OutlineLevel <
+                    worksheet.Cells[line + 1, 1].EntireRow.OutlineLevel)
                 {
                     var prevLine = line;
                     line++;
                     if (CloseDetail(worksheet, (int)worksheet.Cells[line - 1, 1].EntireRow.OutlineLevel))
                     {
-                        if ((dynamic)worksheet.Cells[prevLine, 1].EntireRow.ShowDetail)
+                        if (worksheet.Cells[prevLine, 1].EntireRow.ShowDetail)
                             worksheet.Cells[prevLine, 1].EntireRow.ShowDetail = false;
                     }
                     else
                     {
-                        if (!(dynamic)worksheet.Cells[prevLine, 1].EntireRow.ShowDetail)
+                        if (!worksheet.Cells[prevLine, 1].EntireRow.ShowDetail)
                             worksheet.Cells[prevLine, 1].EntireRow.ShowDetail = true;
                         result = false;
                     }

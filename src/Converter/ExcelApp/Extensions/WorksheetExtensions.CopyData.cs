@@ -22,7 +22,7 @@ namespace Converter.ExcelApp.Extensions
             // The language is copied before the facts are added.
             targetLanguageRange.Value = sourceLanguageRange.Value;
 
-            var xbrldata = sourceWorksheet.GetXbrlData(valuesOnly);
+            var xbrlData = sourceWorksheet.GetXbrlData(valuesOnly);
 
             // Events and screen updating are switched off while facts are written so that each
             // cell change does not fire handlers or redraw, and switched on again even when
@@ -31,7 +31,7 @@ namespace Converter.ExcelApp.Extensions
             targetWorksheet.Application.ScreenUpdating = false;
             try
             {
-                targetWorksheet.AddXbrlData(xbrldata);
+                targetWorksheet.AddXbrlData(xbrlData);
             }
             finally
             {
@@ -63,11 +63,11 @@ namespace Converter.ExcelApp.Extensions
                     var labelRange = tagRange.Find(" label", LookIn: Excel.XlFindLookIn.xlValues, LookAt: Excel.XlLookAt.xlPart, SearchDirection: Excel.XlSearchDirection.xlNext);
                     string labelValue = labelRange?.Value?.ToString();
                     // Takes the text between the last '{' and the following '}', e.g. "x
-                    // label{12}" gives "12", which becomes the block index.
+                    // label{12}" gives "12", the column that holds the block's labels.
                     string label = labelValue?.Split('{').Last().Split('}').First();
                     // A block whose label is missing or not numeric reads no facts and does not
                     // skip ahead, so scanning goes on at the next row.
-                    if (int.TryParse(label, out int xbrlIndex))
+                    if (int.TryParse(label, out int labelColumn))
                     {
                         // Loop over all properties/columns in this block
                         foreach (Excel.Range propertyRange in tagRange.Offset[0, 1].Resize[1, tagRange.Columns.Count - 1])
@@ -92,7 +92,7 @@ namespace Converter.ExcelApp.Extensions
                                 for (int j = propertyRange.Row; j < endValueRange.Row; j++)
                                 {
                                     Excel.Range valueRange = sourceWorksheet.Cells[j, column];
-                                    var fact = valueRange.GetFact(valuesOnly, propertyRange, j, xbrlIndex);
+                                    var fact = valueRange.GetFact(valuesOnly, propertyRange, j, labelColumn);
                                     if (fact == null)
                                         continue;
 

@@ -42,8 +42,8 @@ namespace Converter.ExcelApp.Extensions
             }
 
             // After the loop, row points at the "//" row, whose formula is widened the same way.
-            var tagRoOffset = tagRange.Offset[row, colCounter];
-            tagRoOffset.Formula = tagRange.Offset[row, colCounter - 1].Formula.Replace("{" + (valueColumn - 1) + "}", string.Format("{{{0}}}, {{{1}}}", valueColumn - 1, valueColumn));
+            var endTagOffset = tagRange.Offset[row, colCounter];
+            endTagOffset.Formula = tagRange.Offset[row, colCounter - 1].Formula.Replace("{" + (valueColumn - 1) + "}", string.Format("{{{0}}}, {{{1}}}", valueColumn - 1, valueColumn));
             return valueColumn;
         }
     }

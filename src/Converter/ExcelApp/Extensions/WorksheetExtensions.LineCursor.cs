@@ -1,9 +1,3 @@
-using Microsoft.Office.Interop.Excel;
-using System;
-using System.Collections.Concurrent;
-
-using WindowsApplication = Microsoft.Office.Interop.Excel.Application;
-
 namespace Converter.ExcelApp.Extensions
 {
     public static partial class WorksheetExtensions

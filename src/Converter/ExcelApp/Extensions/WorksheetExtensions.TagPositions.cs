@@ -9,7 +9,7 @@ namespace Converter.ExcelApp.Extensions
     {
         public static int GetTagColumn(this Excel.Worksheet worksheet, Excel.Range tagRange)
         {
-            var value = (string)(tagRange.Value?.ToString());
+            string value = tagRange.Value?.ToString();
             // Returns -1 when the cell is empty or holds no '{', so callers must treat -1 as "no
             // tag column".
             if (value is null || !value.Contains('{'))
@@ -23,13 +23,13 @@ namespace Converter.ExcelApp.Extensions
 
         public static int GetLabelColumn(this Excel.Worksheet worksheet, Excel.Range tagRange)
         {
-            Excel.Range lastRow = tagRange.EntireRow;
-            Excel.Range lastCell = lastRow.Find("/*label*{", Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlPart, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
+            Excel.Range tagRow = tagRange.EntireRow;
+            Excel.Range labelCell = tagRow.Find("/*label*{", Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlPart, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
 
-            if (lastCell is null)
+            if (labelCell is null)
                 return -1;
 
-            string value = (string)(lastCell.Value?.ToString());
+            string value = labelCell.Value?.ToString();
             if (value is null)
                 return -1;
 
@@ -46,7 +46,7 @@ namespace Converter.ExcelApp.Extensions
             long endRow = lastTag.Row;
             for (int rowNumber = tagRange.Row; rowNumber <= endRow; rowNumber++)
             {
-                string label = (string)(worksheet.Cells[rowNumber, labelColumn].Value?.ToString());
+                string label = worksheet.Cells[rowNumber, labelColumn].Value?.ToString();
                 if (label == elementLabel)
                     return rowNumber;
             }
@@ -55,7 +55,7 @@ namespace Converter.ExcelApp.Extensions
             // wins over an earlier partial one.
             for (int rowNumber = tagRange.Row; rowNumber <= endRow; rowNumber++)
             {
-                string label = (string)(worksheet.Cells[rowNumber, labelColumn].Value?.ToString());
+                string label = worksheet.Cells[rowNumber, labelColumn].Value?.ToString();
                 if (label is null)
                     continue;
 
@@ -76,7 +76,7 @@ namespace Converter.ExcelApp.Extensions
             long endRow = lastTag.Row;
             for (int rowNumber = tagRange.Row; rowNumber <= endRow; rowNumber++)
             {
-                string label = (string)worksheet.Cells[rowNumber, labelColumn].Value?.ToString();
+                string label = worksheet.Cells[rowNumber, labelColumn].Value?.ToString();
                 if (label is null)
                     continue;
 
