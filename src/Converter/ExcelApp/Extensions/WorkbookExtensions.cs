@@ -91,10 +91,7 @@ namespace Converter.ExcelApp.Extensions
                 throw new ArgumentNullException(nameof(errors));
 
             Worksheet errorSheet = GetErrorSheet(workbook);
-            string[] lines = errors.Split(new string[1]
-            {
-                Environment.NewLine
-            }, StringSplitOptions.None);
+            string[] lines = errors.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             // Inserts rows 2 through 1 + n, which is n rows, shifting earlier messages down so the
             // newest batch sits right under the header. For example, 3 lines give the range "2:4".
             Range range = errorSheet.Range[$"2:{1 + lines.Length}"];
@@ -141,8 +138,7 @@ namespace Converter.ExcelApp.Extensions
         public static Worksheet GetWorksheet(this Workbook workbook, string name)
         {
             // Unlike the lookups for the errors and type sheets, this match is case-sensitive.
-            Worksheet worksheet = workbook.Worksheets.OfType<Worksheet>().FirstOrDefault((Worksheet ws) => ws.Name == name);
-            return ((worksheet != null) ? worksheet : null);
+            return workbook.Worksheets.OfType<Worksheet>().FirstOrDefault((Worksheet ws) => ws.Name == name);
         }
 
         /// <summary>
@@ -156,16 +152,16 @@ namespace Converter.ExcelApp.Extensions
             if (workbook == null)
                 throw new ArgumentNullException(nameof(workbook));
 
-            var regnskapSheet = workbook.Worksheets.OfType<Worksheet>()
+            var defaultTaxonomySheet = workbook.Worksheets.OfType<Worksheet>()
                 .FirstOrDefault((Worksheet ws) => ws.Name.ToLower() == "general data");
             var tableTaxonomySheet = workbook.Worksheets.OfType<Worksheet>()
                 .FirstOrDefault((Worksheet ws) => ws.Name.ToLower() == "stamdata");
             // A workbook with neither sheet stays Undefined.
-            if (tableTaxonomySheet == null && regnskapSheet == null)
+            if (tableTaxonomySheet == null && defaultTaxonomySheet == null)
                 return result;
             // If both sheets exist, "General Data" wins and the workbook counts as
             // DefaultTaxonomy.
-            return (regnskapSheet != null) ? FileType.DefaultTaxonomy : FileType.TableTaxonomy;
+            return (defaultTaxonomySheet != null) ? FileType.DefaultTaxonomy : FileType.TableTaxonomy;
         }
 
         public static void ChangeTab(this Workbook workbook)
