@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Xml.Linq;
 using Converter.ExcelApp.Models;
-using Converter.ExcelApp.Properties;
 
 namespace Converter.ExcelApp.Extensions
 {

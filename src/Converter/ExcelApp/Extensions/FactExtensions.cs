@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Converter.ExcelApp.Extensions;
 using Converter.ExcelApp.Models;
-using Converter.ExcelApp.Properties;
 
 namespace Converter.ExcelApp.Extensions
 {

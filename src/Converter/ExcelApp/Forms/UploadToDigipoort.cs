@@ -294,7 +294,7 @@ namespace Converter.ExcelApp.Forms
                 MessageBox.Show(faultEx.Detail.foutcode + @": " + faultEx.Detail.foutbeschrijving, faultEx.Message);
                 return null;
             }
-            catch (System.ServiceModel.FaultException<ExcelApp.AanleverServiceTest.foutType> faultEx) {
+            catch (System.ServiceModel.FaultException<AanleverServiceTest.foutType> faultEx) {
                 MessageBox.Show(faultEx.Detail.foutcode + @": " + faultEx.Detail.foutbeschrijving, faultEx.Message);
                 return null;
             }
@@ -308,12 +308,12 @@ namespace Converter.ExcelApp.Forms
         {
             var request = new AanleverServiceTest.aanleverenRequest
             {
-                aanleverRequest = new ExcelApp.AanleverServiceTest.aanleverRequest
+                aanleverRequest = new AanleverServiceTest.aanleverRequest
                 {
                     aanleverkenmerk = Aanleverkenmerk.Text,
                     eerderAanleverkenmerk = Eerder_Aanleverkenmerk.Text,
                     berichtsoort = Berichtsoort.Text,
-                    identiteitBelanghebbende = new ExcelApp.AanleverServiceTest.identiteitType
+                    identiteitBelanghebbende = new AanleverServiceTest.identiteitType
                     {
                         nummer = Identiteit.Text,
                         type = TypeIdentiteit.Text
