@@ -172,7 +172,7 @@ namespace Converter.ExcelApp.Forms
                 Identiteit.Text = worksheet.GetFilingValue("Registratienummer bij de Kamer van Koophandel",
                     "Registration number at the Chamber of Commerce");
                 Aanleverkenmerk.Text = worksheet
-                    .GetFilingValue("Titel van het document", "Title of the document").Truncate(31);
+                    .GetFilingValue("Titel van het document", "Title of the document").Truncate(Aanleverkenmerk.MaxLength);
                 TypeIdentiteit.Text = "KvK";
                 XBRLFileName.Text = currentFilePath;
                 Rol.Text = @"Intermediair";
