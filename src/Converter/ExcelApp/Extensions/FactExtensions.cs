@@ -55,18 +55,25 @@ namespace Converter.ExcelApp.Extensions
             // Ordinal string sort; the last entry is treated as the latest period.
             periodList.Sort();
 
-            // The last sorted entry, or the end part of it when it is a "start - end" range.
-            var latest = periodList.LastOrDefault()?.Split(new string[] { " - " }, System.StringSplitOptions.None).Last();
+            var latest = periodList.Count == 0 ? null : GetPeriodEnd(periodList.Last());
             foreach (string period in periodList)
             {
                 // A period is marked current only when it, or the end part of a "start - end"
                 // range, equals the latest. For example, "2022" and "2023" give "2022" Previous and
                 // "2023" Current.
-                var periodLast = period.Contains(" - ") ? period.Split(new string[] { " - " }, System.StringSplitOptions.None).Last() : period;
+                var periodLast = GetPeriodEnd(period);
                 periodDictionary.Add(period, periodLast == latest ? current : previous);
             }
 
             return periodDictionary;
+        }
+
+        /// <summary>
+        /// The end part of a "start - end" period, or the period itself.
+        /// </summary>
+        private static string GetPeriodEnd(string period)
+        {
+            return period.Split(new string[] { " - " }, System.StringSplitOptions.None).Last();
         }
 
         public static string GetPeriod(this Fact fact, Dictionary<string, string> periodDictionary)
