@@ -145,8 +145,9 @@ namespace Converter.ExcelApp.Extensions
         /// </summary>
         public static Excel.Range GetTagRange(this string tag, Dictionary<string, Excel.Range> tags, string baseTag, StringBuilder dimensions, string period, bool hasTypedValue)
         {
-            var wanted = TagWords(tag).Skip(1).Concat(string.IsNullOrEmpty(period) ? new string[0] : new[] { period }).OrderBy(x => x);
-            return tags.FirstOrDefault(x => TagWords(x.Key).First() == baseTag && TagWords(x.Key).Skip(1).OrderBy(w => w).SequenceEqual(wanted)).Value;
+            var wanted = TagWords(tag).Skip(1).Concat(string.IsNullOrEmpty(period) ? new string[0] : new[] { period }).OrderBy(x => x).ToArray();
+            return tags.Select(x => new { Words = TagWords(x.Key), Cell = x.Value })
+                .FirstOrDefault(x => x.Words.First() == baseTag && x.Words.Skip(1).OrderBy(w => w).SequenceEqual(wanted))?.Cell;
         }
 
         private static string[] TagWords(string tag)
