@@ -161,7 +161,7 @@ namespace Converter.ExcelApp.Extensions
         /// </summary>
         private static Task<HttpResponseMessage> SendToApiAsync(HttpMethod method, string path, HttpContent content = null)
         {
-            var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
+            using var key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\DorneLorConverter");
             return SendAsync(method, key?.GetValue("ConnectionEndpoint") + "/api/conversion" + path, key?.GetValue("Token")?.ToString(), content);
         }
 
